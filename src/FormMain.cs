@@ -54,6 +54,7 @@ namespace LinkCheck
             // The working directory is used for Config.ini, while the database path in OleConn
             // uses the application base directory; the two can differ.
             sCurrentDir = System.IO.Directory.GetCurrentDirectory();
+            LoadIni();
 
             Conn = OleConn();
             // The probe has to run before the Open below, because TestMDB closes the connection in
