@@ -259,6 +259,9 @@ namespace LinkCheck
                 }
                 DataSet myds = new DataSet();
                 myAda.Fill(myds, "LV_Result");
+                // The ListView sorts on every Add while a sorter is set, so the sorter is detached
+                // while the list is filled and attached again afterwards, which sorts once.
+                LV_Result.ListViewItemSorter = null;
                 //填充列表
                 for (int iRow = 0; iRow < myds.Tables["LV_Result"].Rows.Count;iRow++ )
                 {
@@ -275,8 +278,8 @@ namespace LinkCheck
                     //填充子列
                     for (int iColumn = 1; iColumn < myds.Tables["LV_Result"].Columns.Count; iColumn++)
                     {
-                        // The row is addressed by iRow, which works only because items are added
-                        // in the same order and none are skipped.
+                        // The row is addressed by iRow: with the sorter detached, items stay in the
+                        // order in which they are added.
                         LV_Result.Items[iRow].SubItems.Add(myds.Tables["LV_Result"].Rows[iRow].ItemArray[iColumn].ToString());
                     }
                 }
@@ -286,6 +289,7 @@ namespace LinkCheck
             {
                 MessageBox.Show("从数据库中加载数据时发生错误:\n" + ex.Message, "发生错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
+            LV_Result.ListViewItemSorter = lvwColumnSorter;
 
             //检查在增加表中记录数
             object dd2 = new OleDbCommand("select count(*) as ff from tab_Add where BeInsert='0'", Conn).ExecuteScalar();
@@ -488,6 +492,11 @@ namespace LinkCheck
 
             object myObj;
 
+            // The URL is checked in the form in which it is stored, with "http://".
+            if (sLinkUrl.StartsWith("http://") == false)
+            {
+                sLinkUrl = "http://" + sLinkUrl;
+            }
             
             //判断数据库中是否已经存在本URL
             myObj = ExecuteSql("select * from tab_Link  where url=?", sLinkUrl);
@@ -498,10 +507,6 @@ namespace LinkCheck
                 return;
             }
             
-            if (sLinkUrl.StartsWith("http://") == false)
-            {
-                sLinkUrl = "http://" + sLinkUrl;
-            }
             AddLog("开始获取源码:" + sLinkUrl  );
             ClassWebClient myWebClient = new ClassWebClient();
             //用默认编码方式获取源码
@@ -599,6 +604,10 @@ namespace LinkCheck
                 sLinkUrl = sLinkUrl.ToLower();
                 sTitle = "";
 
+                if (sLinkUrl.StartsWith("http://") == false)
+                {
+                    sLinkUrl = "http://" + sLinkUrl;
+                }
 
                 //判断数据库中是否已经存在本URL
                 myObj = ExecuteSql("select * from tab_Link  where url=?", sLinkUrl);
@@ -610,10 +619,6 @@ namespace LinkCheck
                     continue;                    
                 }
 
-                if (sLinkUrl.StartsWith("http://") == false)
-                {
-                    sLinkUrl = "http://" + sLinkUrl;
-                }
                 AddLog("开始获取源码:" + sLinkUrl );
                 ClassWebClient myWebClient = new ClassWebClient();
                 //用默认编码方式获取源码
@@ -1070,7 +1075,10 @@ namespace LinkCheck
             }
             else
             {
-                // Set the column number that is to be sorted; default to ascending.
+                // Set the column number that is to be sorted; default to ascending. 添加时间 holds
+                // dates, so that column is compared in the sorter's date mode.
+                lvwColumnSorter = new ListViewColumnSorter(e.Column == CH_Time.Index);
+                LV_Result.ListViewItemSorter = lvwColumnSorter;
                 lvwColumnSorter.SortColumn = e.Column;
                 lvwColumnSorter.Order = SortOrder.Ascending;
             }
@@ -1436,23 +1444,26 @@ namespace LinkCheck
 
             try
             {
-                // Only a thread in the Running state is aborted. A thread that is sleeping or
-                // waiting, for example during the 30-second retry pause, does not match and keeps
-                // running.
-                while (pBaidu.ThreadState == System.Threading.ThreadState.Running)
+                // Every thread that is still alive is aborted, also one that is sleeping or
+                // waiting, for example during the 30-second retry pause.
+                while (pBaidu.IsAlive)
                 {
                     pBaidu.Abort();
                     System.Threading.Thread.Sleep(1000);
+                    // A worker that reports the abort through Invoke ends only once the messages
+                    // are handled.
+                    Application.DoEvents();
                     this.SBar.Items[1].Text = "终止百度查询线程成功";
                 }
             }
             catch { }
             try
             {
-                while (pTitle.ThreadState == System.Threading.ThreadState.Running)
+                while (pTitle.IsAlive)
                 {
                     pTitle.Abort();
                     System.Threading.Thread.Sleep(1000);
+                    Application.DoEvents();
                     this.SBar.Items[1].Text = "终止标题查询线程成功";
                 }
             }
@@ -1461,20 +1472,22 @@ namespace LinkCheck
 
             try
             {
-                while (pAddLink.ThreadState == System.Threading.ThreadState.Running)
+                while (pAddLink.IsAlive)
                 {
                     pAddLink.Abort();
                     System.Threading.Thread.Sleep(1000);
+                    Application.DoEvents();
                     this.SBar.Items[1].Text = "终止添加链接线程成功";
                 }
             }
             catch { }
             try
             {
-                while (pAddLinkFromDB.ThreadState == System.Threading.ThreadState.Running)
+                while (pAddLinkFromDB.IsAlive)
                 {
                     pAddLinkFromDB.Abort();
                     System.Threading.Thread.Sleep(1000);
+                    Application.DoEvents();
                     this.SBar.Items[1].Text = "终止批量添加链接线程成功";
                 }
             }
@@ -1681,8 +1694,7 @@ namespace LinkCheck
         /// </summary>
         public ListViewColumnSorter(bool type)
         {
-            // The form builds this sorter with the parameterless constructor, so its columns,
-            // including the added-time column, are compared as text.
+            // The form builds it in date mode for the added-time column, in text mode otherwise.
             times = type;
             // Initialize the column to '0'
             SortColumn = 0;
