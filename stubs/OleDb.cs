@@ -11,7 +11,7 @@ namespace System.Data.OleDb
 {
     public enum OleDbType
     {
-        Date = 7
+        Date
     }
 
     public class OleDbConnection
