@@ -117,6 +117,7 @@ namespace LinkCheck.Tests
             {
                 answer.Dispose();
             }
+            answers.Clear();
             foreach (Thread worker in new Thread[] { FormMain.pBaidu, FormMain.pTitle, FormMain.pTitleNew, FormMain.pAddLink, FormMain.pAddLinkFromDB })
             {
                 if (worker != null && worker.IsAlive)
