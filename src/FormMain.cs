@@ -260,7 +260,9 @@ namespace LinkCheck
                 DataSet myds = new DataSet();
                 myAda.Fill(myds, "LV_Result");
                 // The ListView sorts on every Add while a sorter is set, so the sorter is detached
-                // while the list is filled and attached again afterwards, which sorts once.
+                // while the list is filled. It is attached again afterwards, which sorts once, only
+                // when a sort has been chosen: before that it finds all rows equal, and the sort
+                // would scramble the table order.
                 LV_Result.ListViewItemSorter = null;
                 //填充列表
                 for (int iRow = 0; iRow < myds.Tables["LV_Result"].Rows.Count;iRow++ )
@@ -289,7 +291,10 @@ namespace LinkCheck
             {
                 MessageBox.Show("从数据库中加载数据时发生错误:\n" + ex.Message, "发生错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            LV_Result.ListViewItemSorter = lvwColumnSorter;
+            if (lvwColumnSorter.Order != SortOrder.None)
+            {
+                LV_Result.ListViewItemSorter = lvwColumnSorter;
+            }
 
             //检查在增加表中记录数
             object dd2 = new OleDbCommand("select count(*) as ff from tab_Add where BeInsert='0'", Conn).ExecuteScalar();
@@ -1078,11 +1083,11 @@ namespace LinkCheck
                 // Set the column number that is to be sorted; default to ascending. 添加时间 holds
                 // dates, so that column is compared in the sorter's date mode.
                 lvwColumnSorter = new ListViewColumnSorter(e.Column == CH_Time.Index);
-                LV_Result.ListViewItemSorter = lvwColumnSorter;
                 lvwColumnSorter.SortColumn = e.Column;
                 lvwColumnSorter.Order = SortOrder.Ascending;
             }
-            // Perform the sort with these new sort options.
+            // Perform the sort with these new sort options. The sorter may not be attached yet.
+            LV_Result.ListViewItemSorter = lvwColumnSorter;
             LV_Result.Sort();
         }
 

@@ -18,6 +18,25 @@ namespace LinkCheck.Tests
         }
 
         [Test]
+        public void WithoutAChosenSortTheListKeepsTableOrderAndAFirstClickOnNumberSorts()
+        {
+            for (int i = 1; i <= 30; i++)
+            {
+                AddRow("http://" + i + ".example/", "t" + i, DateTime.Now);
+            }
+            Start();
+            Click("BTN_Refresh");
+
+            Assert.AreEqual(30, List.Items.Count);
+            for (int i = 0; i < 30; i++)
+            {
+                Assert.AreEqual((i + 1).ToString(), Cell(i, 0));
+            }
+            ClickHeader(0);
+            Assert.AreEqual("1 10 11", Cell(0, 0) + " " + Cell(1, 0) + " " + Cell(2, 0));
+        }
+
+        [Test]
         public void RefreshAfterSortingByAnotherColumnLoadsTheWholeListSorted()
         {
             AddRow("http://b.example/", "b", DateTime.Now);
