@@ -260,8 +260,8 @@ namespace LinkCheck
                 DataSet myds = new DataSet();
                 myAda.Fill(myds, "LV_Result");
                 // The ListView sorts on every Add while a sorter is set, so the sorter is detached
-                // while the list is filled. It is attached again afterwards, which sorts once, only
-                // when a sort has been chosen: before that it finds all rows equal, and the sort
+                // while the list is filled and attached again afterwards, which sorts once. Until a
+                // sort is chosen it stays detached: every row would compare equal, and the sort
                 // would scramble the table order.
                 LV_Result.ListViewItemSorter = null;
                 //填充列表
