@@ -110,7 +110,12 @@ namespace LinkCheck
             // ExecuteScalar returns the first column of the first row, or null when there are no
             // rows. The duplicate checks rely on that null, and inserts, updates and deletes
             // return null.
-            return myCmd.ExecuteScalar();
+            // The UI thread and the workers share the one connection, which is not thread-safe, so
+            // each command and each fill runs on it under a lock on Conn.
+            lock (Conn)
+            {
+                return myCmd.ExecuteScalar();
+            }
         }
 
         //检查数据库连接是否成功
@@ -258,7 +263,10 @@ namespace LinkCheck
                     myAda.SelectCommand.Parameters.AddWithValue("?", oParam);
                 }
                 DataSet myds = new DataSet();
-                myAda.Fill(myds, "LV_Result");
+                lock (Conn)
+                {
+                    myAda.Fill(myds, "LV_Result");
+                }
                 // The ListView sorts on every Add while a sorter is set, so the sorter is detached
                 // while the list is filled and attached again afterwards, which sorts once. Until a
                 // sort is chosen it stays detached: every row would compare equal, and the sort
@@ -297,7 +305,7 @@ namespace LinkCheck
             }
 
             //检查在增加表中记录数
-            object dd2 = new OleDbCommand("select count(*) as ff from tab_Add where BeInsert='0'", Conn).ExecuteScalar();
+            object dd2 = ExecuteSql("select count(*) as ff from tab_Add where BeInsert='0'");
             if (dd2 != null)
             {
                 // An empty result is shown as zero rather than as an empty count.
@@ -599,7 +607,10 @@ namespace LinkCheck
             //获取需要处理的链接
             OleDbDataAdapter myAda = new OleDbDataAdapter("select addid,addurl,addtime,type from tab_Add where BeInsert='0'", Conn);
             DataSet myds = new DataSet();
-            myAda.Fill(myds, "tab_Add");
+            lock (Conn)
+            {
+                myAda.Fill(myds, "tab_Add");
+            }
 
             AddLog("后台共载入[" + myds.Tables["tab_Add"].Rows.Count.ToString() + "]个数据待处理入库...");
 
@@ -1270,7 +1281,10 @@ namespace LinkCheck
                         myAda.SelectCommand.Parameters.AddWithValue("?", oParam);
                     }
                     DataSet myds = new DataSet();
-                    myAda.Fill(myds, "LV_Result");
+                    lock (Conn)
+                    {
+                        myAda.Fill(myds, "LV_Result");
+                    }
 
                     for (int i = 0; i < myds.Tables["LV_Result"].Rows.Count; i++)
                     {
