@@ -789,6 +789,17 @@ namespace LinkCheck
                     }
                     while (pAddLink.IsAlive);
                 }
+                if (pAddLinkFromDB != null)
+                {
+                    do
+                    {
+                        pAddLinkFromDB.Abort();
+                        // An abort that lands in the insert is reported through Invoke, which runs
+                        // only while messages are handled.
+                        Application.DoEvents();
+                    }
+                    while (pAddLinkFromDB.IsAlive);
+                }
 
             }
             catch { }
