@@ -1271,9 +1271,10 @@ namespace LinkCheck
                 string fileName = saveFileDialog1.FileName;
 
                 //获取表字段名（EXCEL首行）
+                Excel.Application xla = null;
                 try
                 {
-                    Excel.Application xla = new Excel.ApplicationClass();
+                    xla = new Excel.ApplicationClass();
                     xla.Visible = false;
                     Excel.Workbook xlw = xla.Workbooks.Add(true);
                     for (int j = 0; j <= LV_Result.Columns.Count-1; j++)
@@ -1321,6 +1322,17 @@ namespace LinkCheck
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                }
+                finally
+                {
+                    // The hidden Excel is ended after every export, also after a failed one. Its
+                    // workbook was only the source of the copy, so it goes without the question to
+                    // save it.
+                    if (xla != null)
+                    {
+                        xla.DisplayAlerts = false;
+                        xla.Quit();
+                    }
                 }
             }
         }

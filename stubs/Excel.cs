@@ -16,12 +16,20 @@ namespace Microsoft.Office.Interop.Excel
 
         public bool Visible { get; set; }
 
+        // Excel's alerts, such as the question to save a changed workbook; this stand-in shows none.
+        public bool DisplayAlerts { get; set; }
+
         public Workbooks Workbooks { get; private set; }
 
         // The cells of the active sheet: the workbook added last.
         public Range Cells
         {
             get { return Workbooks.Active.Cells; }
+        }
+
+        // Ends the Excel instance. No process stands behind this stand-in, so nothing is left to end.
+        public void Quit()
+        {
         }
     }
 
