@@ -832,8 +832,8 @@ namespace LinkCheck
                 }
             }
 
-            aI.Clear();
-            aUrl.Clear();
+            aI = new ArrayList();
+            aUrl = new ArrayList();
             for (int i = 0; i < LV_Result.SelectedItems.Count; i++)
             {
                 // Row indexes are captured now, and the worker writes results back by index. A
@@ -847,9 +847,8 @@ namespace LinkCheck
             {
                 do
                 {
-                    // Any earlier index check is aborted before a new one starts, because both
-                    // would share aI and aUrl. On the first run pBaidu is null and the exception
-                    // is swallowed.
+                    // Any earlier index check is aborted before a new one starts. On the first run
+                    // pBaidu is null and the exception is swallowed.
                     pBaidu.Abort();
                 }
                 while (pBaidu.ThreadState == System.Threading.ThreadState.Running);
@@ -869,6 +868,10 @@ namespace LinkCheck
         }
         public void ShowBaidu()
         {
+            // A new check puts new lists in the fields while this one may still run, so this one
+            // keeps the lists that it was started with.
+            ArrayList aI = this.aI;
+            ArrayList aUrl = this.aUrl;
             //以百度结果更新结果集
             for (int i = 0; i < aI.Count; i++)
             {
@@ -924,9 +927,9 @@ namespace LinkCheck
                 }
             }
 
-            aITitle.Clear();
-            aUrlTitle.Clear();
-            aEncoding.Clear();
+            aITitle = new ArrayList();
+            aUrlTitle = new ArrayList();
+            aEncoding = new ArrayList();
             for (int i = 0; i < LV_Result.SelectedItems.Count; i++)
             {
                 aITitle.Add(LV_Result.SelectedItems[i].Index);
@@ -1009,6 +1012,10 @@ namespace LinkCheck
         /// </summary>
         public void ShowTitleNew()
         {
+            // As in ShowBaidu, the lists are the ones that this check was started with.
+            ArrayList aITitle = this.aITitle;
+            ArrayList aUrlTitle = this.aUrlTitle;
+            ArrayList aEncoding = this.aEncoding;
             //检查当前具体Title
             for (int i = 0; i < aITitle.Count; i++)
             {
@@ -1035,6 +1042,10 @@ namespace LinkCheck
         }
         public void ShowTitle()
         {
+            // As in ShowBaidu, the lists are the ones that this check was started with.
+            ArrayList aITitle = this.aITitle;
+            ArrayList aUrlTitle = this.aUrlTitle;
+            ArrayList aEncoding = this.aEncoding;
             //检查当前具体Title
             for (int i = 0; i < aITitle.Count; i++)
             {
@@ -1671,9 +1682,9 @@ namespace LinkCheck
                 }
             }
 
-            aITitle.Clear();
-            aUrlTitle.Clear();
-            aEncoding.Clear();
+            aITitle = new ArrayList();
+            aUrlTitle = new ArrayList();
+            aEncoding = new ArrayList();
             for (int i = 0; i < LV_Result.SelectedItems.Count; i++)
             {
                 aITitle.Add(LV_Result.SelectedItems[i].Index);

@@ -123,5 +123,24 @@ namespace LinkCheck.Tests
             Assert.AreEqual("new title", Scalar("select Title from tab_Link where Url=?", url));
             Assert.AreEqual("other", Scalar("select Title from tab_Link where LinkID=2"));
         }
+
+        [Test]
+        public void UpdateOriginalTitleDuringALatestTitleCheckLeavesThatCheckWhole()
+        {
+            string first = Page("/first.html", "first new", "utf-8");
+            string second = Page("/second.html", "second new", "utf-8");
+            AddRow(first, "first", DateTime.Now);
+            AddRow(second, "second", DateTime.Now);
+            Start();
+
+            Click("BTN_CheckTitle");
+            List.SelectedItems.Clear();
+            Select(0);
+            Menu("右键", "更新原始标题");
+            WaitFor(() => !FormMain.pTitle.IsAlive && !FormMain.pTitleNew.IsAlive);
+
+            Assert.AreEqual("second new", Scalar("select CurTitle from tab_Link where Url=?", second));
+            Assert.AreEqual("first new", Scalar("select Title from tab_Link where Url=?", first));
+        }
     }
 }
