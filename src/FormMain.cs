@@ -1350,10 +1350,11 @@ namespace LinkCheck
 
         public void InputDataTxt(string sFilePath)
         {
+            StreamReader objReader = null;
             try
             {
                 LB_Log.Visible = true;
-                StreamReader objReader = new StreamReader(sFilePath);
+                objReader = new StreamReader(sFilePath);
                 while ((!objReader.EndOfStream))
                 {
                     string xsUrl = objReader.ReadLine();
@@ -1369,12 +1370,18 @@ namespace LinkCheck
                     // the window busy until every URL has been fetched.
                     this.AddLink();
                 }
-
-                objReader.Close();
             }
             catch (Exception ex)
             {
                 MessageBox.Show("从文件:" + sFilePath + " 读取并导入数据时出现错误！\n" + ex.Message, "发生错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                // The file is closed also when a line fails to import.
+                if (objReader != null)
+                {
+                    objReader.Close();
+                }
             }
         }
 
