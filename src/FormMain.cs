@@ -1528,6 +1528,17 @@ namespace LinkCheck
                 }
             }
             catch { }
+            try
+            {
+                while (pTitleNew.IsAlive)
+                {
+                    pTitleNew.Abort();
+                    System.Threading.Thread.Sleep(1000);
+                    Application.DoEvents();
+                    this.SBar.Items[1].Text = "终止标题查询线程成功";
+                }
+            }
+            catch { }
 
 
             try
