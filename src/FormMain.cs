@@ -59,7 +59,10 @@ namespace LinkCheck
             Conn = OleConn();
             // The probe has to run before the Open below, because TestMDB closes the connection in
             // its finally block.
-            TestMDB(); //检查数据库是否有效        
+            if (TestMDB() == false) //检查数据库是否有效
+            {
+                return;
+            }
 
             Conn.Open();
             TrayIcon.Visible = true;
@@ -119,7 +122,7 @@ namespace LinkCheck
         }
 
         //检查数据库连接是否成功
-        public void TestMDB()
+        public bool TestMDB()
         {
             try
             {
@@ -135,16 +138,21 @@ namespace LinkCheck
             }
             catch (Exception ex)
             {
+                // The message box handles messages, so the loading timer is stopped first: it
+                // would load the list from the broken database.
+                this.timerLoading.Enabled = false;
                 MessageBox.Show("尝试打开数据库时发生错误，程序即将退出\n错误描述:" + ex.Message.ToString(), "错误,程序无法运行", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                // If the probe fails the form closes before Load finishes, so no other code runs
-                // against a broken database.
+                // If the probe fails the form closes, and Load stops on the false result, so no
+                // other code runs against a broken database.
                 this.Close();
                 Application.Exit();
+                return false;
             }
             finally
             {
                 Conn.Close();
             }
+            return true;
         }
 
         //读取Ini文件
