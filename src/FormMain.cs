@@ -763,12 +763,15 @@ namespace LinkCheck
             try
             {
                 // Each thread is aborted in a loop until it reports that it is no longer alive. A
-                // thread that was never started is null and is skipped.
+                // thread that was never started is null and is skipped. Messages are handled in
+                // each loop, because a worker reports an abort that lands in its try block through
+                // Invoke.
                 if (pTitleNew != null)
                 {
                     do
                     {
                         pTitleNew.Abort();
+                        Application.DoEvents();
                     }
                     while (pTitleNew.IsAlive);
                 }
@@ -778,6 +781,7 @@ namespace LinkCheck
                     do
                     {
                         pTitle.Abort();
+                        Application.DoEvents();
                     }
                     while (pTitle.IsAlive);
                 }
@@ -786,6 +790,7 @@ namespace LinkCheck
                     do
                     {
                         pBaidu.Abort();
+                        Application.DoEvents();
                     }
                     while (pBaidu.IsAlive);
                 }
@@ -794,6 +799,7 @@ namespace LinkCheck
                     do
                     {
                         pAddLink.Abort();
+                        Application.DoEvents();
                     }
                     while (pAddLink.IsAlive);
                 }
@@ -802,8 +808,6 @@ namespace LinkCheck
                     do
                     {
                         pAddLinkFromDB.Abort();
-                        // An abort that lands in the insert is reported through Invoke, which runs
-                        // only while messages are handled.
                         Application.DoEvents();
                     }
                     while (pAddLinkFromDB.IsAlive);
