@@ -186,13 +186,13 @@ namespace LinkCheck
             // stored as the restore size.
             if (this.WindowState == FormWindowState.Normal)
             {
-                ini.Writue("Setting", "thisWidth", this.Width.ToString());
-                ini.Writue("Setting", "thisHeight", this.Height.ToString());
+                ini.WriteValue("Setting", "thisWidth", this.Width.ToString());
+                ini.WriteValue("Setting", "thisHeight", this.Height.ToString());
             }
 
             for (int i = 0; i < LV_Result.Columns.Count; i++)
             {
-                ini.Writue("Setting", "LV_ResultWidth" + i.ToString(), LV_Result.Columns[i].Width.ToString());
+                ini.WriteValue("Setting", "LV_ResultWidth" + i.ToString(), LV_Result.Columns[i].Width.ToString());
             }
         }
 

@@ -43,7 +43,7 @@ namespace LinkCheck
         /// <summary>
         /// 写入键值：替换该键的行，或在节末尾加入该键，节不存在时一并加入；其它行保持不变
         /// </summary>
-        public void Writue(string sSection, string sKey, string sValue)
+        public void WriteValue(string sSection, string sKey, string sValue)
         {
             List<string> aLines = new List<string>();
             if (File.Exists(sPath))
