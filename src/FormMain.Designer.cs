@@ -57,7 +57,7 @@ namespace LinkCheck
             this.gBKToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uTF8ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.gB2312ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.uNICODEToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.bIG5ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripSeparator();
             this.更新原始标题ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.删除选中行ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -67,7 +67,7 @@ namespace LinkCheck
             this.常规ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.复制URLToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.复制标题ToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.显示主窗体ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.打开网页ToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.查看百度ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripSeparator();
             this.退出程序ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -413,7 +413,7 @@ namespace LinkCheck
             this.gBKToolStripMenuItem,
             this.uTF8ToolStripMenuItem,
             this.gB2312ToolStripMenuItem,
-            this.uNICODEToolStripMenuItem});
+            this.bIG5ToolStripMenuItem});
             this.更改编码方式ToolStripMenuItem.Name = "更改编码方式ToolStripMenuItem";
             this.更改编码方式ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
             this.更改编码方式ToolStripMenuItem.Text = "更改编码方式";
@@ -446,12 +446,12 @@ namespace LinkCheck
             this.gB2312ToolStripMenuItem.Text = "GB2312";
             this.gB2312ToolStripMenuItem.Click += new System.EventHandler(this.gB2312ToolStripMenuItem_Click);
             // 
-            // uNICODEToolStripMenuItem
+            // bIG5ToolStripMenuItem
             // 
-            this.uNICODEToolStripMenuItem.Name = "uNICODEToolStripMenuItem";
-            this.uNICODEToolStripMenuItem.Size = new System.Drawing.Size(128, 22);
-            this.uNICODEToolStripMenuItem.Text = "BIG5";
-            this.uNICODEToolStripMenuItem.Click += new System.EventHandler(this.uNICODEToolStripMenuItem_Click);
+            this.bIG5ToolStripMenuItem.Name = "bIG5ToolStripMenuItem";
+            this.bIG5ToolStripMenuItem.Size = new System.Drawing.Size(128, 22);
+            this.bIG5ToolStripMenuItem.Text = "BIG5";
+            this.bIG5ToolStripMenuItem.Click += new System.EventHandler(this.bIG5ToolStripMenuItem_Click);
             // 
             // toolStripMenuItem6
             // 
@@ -509,7 +509,7 @@ namespace LinkCheck
             this.常规ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.复制URLToolStripMenuItem1,
             this.复制标题ToolStripMenuItem1,
-            this.显示主窗体ToolStripMenuItem,
+            this.打开网页ToolStripMenuItem1,
             this.查看百度ToolStripMenuItem,
             this.toolStripMenuItem4,
             this.退出程序ToolStripMenuItem});
@@ -532,12 +532,12 @@ namespace LinkCheck
             this.复制标题ToolStripMenuItem1.Text = "复制标题";
             this.复制标题ToolStripMenuItem1.Click += new System.EventHandler(this.复制标题ToolStripMenuItem1_Click);
             // 
-            // 显示主窗体ToolStripMenuItem
+            // 打开网页ToolStripMenuItem1
             // 
-            this.显示主窗体ToolStripMenuItem.Name = "显示主窗体ToolStripMenuItem";
-            this.显示主窗体ToolStripMenuItem.Size = new System.Drawing.Size(124, 22);
-            this.显示主窗体ToolStripMenuItem.Text = "打开网页";
-            this.显示主窗体ToolStripMenuItem.Click += new System.EventHandler(this.显示主窗体ToolStripMenuItem_Click);
+            this.打开网页ToolStripMenuItem1.Name = "打开网页ToolStripMenuItem1";
+            this.打开网页ToolStripMenuItem1.Size = new System.Drawing.Size(124, 22);
+            this.打开网页ToolStripMenuItem1.Text = "打开网页";
+            this.打开网页ToolStripMenuItem1.Click += new System.EventHandler(this.打开网页ToolStripMenuItem1_Click);
             // 
             // 查看百度ToolStripMenuItem
             // 
@@ -773,7 +773,7 @@ namespace LinkCheck
         private System.Windows.Forms.ToolStripStatusLabel LinkNum;
         private System.Windows.Forms.ToolStripProgressBar tProcessBar;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel3;
-        private System.Windows.Forms.ToolStripMenuItem 显示主窗体ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 打开网页ToolStripMenuItem1;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem4;
         private System.Windows.Forms.ToolStripMenuItem 退出程序ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 复制URLToolStripMenuItem1;
@@ -793,7 +793,7 @@ namespace LinkCheck
         private System.Windows.Forms.ToolStripMenuItem gBKToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uTF8ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem gB2312ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem uNICODEToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem bIG5ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 更新原始标题ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 批量入库ToolStripMenuItem;
         private System.Windows.Forms.ComboBox CB_Time;

@@ -1430,7 +1430,7 @@ namespace LinkCheck
             this.复制标题ToolStripMenuItem_Click(null,null);
         }
 
-        private void 显示主窗体ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 打开网页ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             this.打开网页ToolStripMenuItem_Click(null,null);
         }
@@ -1679,7 +1679,7 @@ namespace LinkCheck
             }
         }
 
-        private void uNICODEToolStripMenuItem_Click(object sender, EventArgs e)
+        private void bIG5ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("该操作是不可逆的，更改数据编码后可能导致获取标题失败！", "确定更改编码方式?", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
@@ -1688,9 +1688,8 @@ namespace LinkCheck
                     object myObj;
                     try
                     {
-                        // This handler stores the caption of its menu item, which reads "BIG5".
-                        myObj = ExecuteSql("update tab_Link set Encoding=? where linkid=?", this.uNICODEToolStripMenuItem.Text, Convert.ToInt32(LV_Result.SelectedItems[i].Text));
-                        LV_Result.SelectedItems[i].SubItems[2].Text = this.uNICODEToolStripMenuItem.Text;
+                        myObj = ExecuteSql("update tab_Link set Encoding=? where linkid=?", this.bIG5ToolStripMenuItem.Text, Convert.ToInt32(LV_Result.SelectedItems[i].Text));
+                        LV_Result.SelectedItems[i].SubItems[2].Text = this.bIG5ToolStripMenuItem.Text;
                     }
                     catch (Exception ex)
                     {
