@@ -313,17 +313,17 @@ namespace LinkCheck
             }
 
             //检查在增加表中记录数
-            object dd2 = ExecuteSql("select count(*) as ff from tab_Add where BeInsert='0'");
-            if (dd2 != null)
+            object oPendingCount = ExecuteSql("select count(*) as ff from tab_Add where BeInsert='0'");
+            if (oPendingCount != null)
             {
                 // An empty result is shown as zero rather than as an empty count.
-                if (dd2.ToString() == "")
+                if (oPendingCount.ToString() == "")
                 {
                     this.LinkNum.Text = "后台未处理链接数：0";
                 }
                 else
                 {
-                    this.LinkNum.Text = "后台未处理链接数：" + dd2.ToString();
+                    this.LinkNum.Text = "后台未处理链接数：" + oPendingCount.ToString();
                 }
             }
             else
@@ -1369,15 +1369,15 @@ namespace LinkCheck
                 objReader = new StreamReader(sFilePath);
                 while ((!objReader.EndOfStream))
                 {
-                    string xsUrl = objReader.ReadLine();
+                    string sUrl = objReader.ReadLine();
 
                     //跳过过短的行与注释行
-                    if ((xsUrl.Length < 5) || (xsUrl.Substring(0,2) == "//") || (xsUrl.Substring(0,1) == "#"))
+                    if ((sUrl.Length < 5) || (sUrl.Substring(0,2) == "//") || (sUrl.Substring(0,1) == "#"))
                     {
                         continue;
                     }
 
-                    sAddLink = xsUrl;
+                    sAddLink = sUrl;
                     // Each line is added synchronously on the calling thread, so a long file keeps
                     // the window busy until every URL has been fetched.
                     this.AddLink();
@@ -1777,7 +1777,7 @@ namespace LinkCheck
         public ListViewColumnSorter(bool type)
         {
             // The form builds it in date mode for the added-time column, in text mode otherwise.
-            times = type;
+            isDateTime = type;
             // Initialize the column to '0'
             SortColumn = 0;
             // Initialize the sort order to 'none'
@@ -1822,7 +1822,7 @@ namespace LinkCheck
              * 例如：添加时间列 列信息为2015/6/8 19:31:48 按照Text类型比较 2015小于99 所有不符合 
              * 类型转换后为时间类型   2015/6/8 19:21:59 大于 2015/6/8 19:31:48 符合要求
              */
-            if (times)
+            if (isDateTime)
             {
                 if (Order == SortOrder.Ascending)
                 {
@@ -1901,7 +1901,7 @@ namespace LinkCheck
         //存储并实现基于Object的比较
         private CaseInsensitiveComparer ObjectCompare;
         //判断列类型是否是时间类型的标志
-        private bool times;
+        private bool isDateTime;
         #endregion
 
     }
