@@ -141,7 +141,7 @@ namespace LinkCheck
                 // The message box handles messages, so the loading timer is stopped first: it
                 // would load the list from the broken database.
                 this.timerLoading.Enabled = false;
-                MessageBox.Show("尝试打开数据库时发生错误，程序即将退出\n错误描述:" + ex.Message.ToString(), "错误,程序无法运行", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                MessageBox.Show("尝试打开数据库时发生错误，程序即将退出\n错误描述:" + ex.Message, "错误,程序无法运行", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 // If the probe fails the form closes, and Load stops on the false result, so no
                 // other code runs against a broken database.
                 this.Close();
@@ -745,8 +745,7 @@ namespace LinkCheck
         //按键检查
         private void TB_LinkUrl_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // 13 is the Enter key.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 //调用添加
                 BtnAdd_Click(null, null);
