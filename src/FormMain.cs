@@ -378,10 +378,9 @@ namespace LinkCheck
             // or "已收录" when a result count is shown, and a fixed error text when the result page
             // title is missing. ShowBaidu compares that error text literally, so the two must stay
             // identical.
-            string sTitle = "";
             ClassWebClient myWebClient = new ClassWebClient();
             //执行检测
-            sTitle = myWebClient.GetWebClient("http://www.baidu.com/s?wd=" + Uri.EscapeDataString(sLinkUrl), System.Text.Encoding.GetEncoding("utf-8"));
+            string sTitle = myWebClient.GetWebClient("http://www.baidu.com/s?wd=" + Uri.EscapeDataString(sLinkUrl), System.Text.Encoding.GetEncoding("utf-8"));
 
             //什么都没找到则已经被搜索引擎删除或从未收录
             System.Text.RegularExpressions.Regex reg1 = new System.Text.RegularExpressions.Regex("<title>百度搜索(.+?)</title>",System.Text.RegularExpressions.RegexOptions.Compiled);
@@ -589,7 +588,7 @@ namespace LinkCheck
                 {
                     // Single adds are stamped with the current time and the fixed type text. The
                     // five values follow the order of the "?" marks.
-                    myObj = ExecuteSql("insert into tab_Link (Url,Title,AddTime,Baidu,Encoding,Type) values (?,?,?,?,?,'发帖')", sLinkUrl, sTitle, System.DateTime.Now, sBaidu, sEncoding);
+                    ExecuteSql("insert into tab_Link (Url,Title,AddTime,Baidu,Encoding,Type) values (?,?,?,?,?,'发帖')", sLinkUrl, sTitle, System.DateTime.Now, sBaidu, sEncoding);
                     AddLog("入库成功！");
                 }
                 catch (Exception ex)
@@ -639,7 +638,7 @@ namespace LinkCheck
                 {
                     AddLog("错误，数据重复：该URL[" + sLinkUrl + "]已存在库中...入库失败");
                     //标记Add数据库中数据为已处理
-                    myObj = ExecuteSql("update tab_add set beinsert='1' where addid=?", myds.Tables["tab_Add"].Rows[i].ItemArray[0]);
+                    ExecuteSql("update tab_add set beinsert='1' where addid=?", myds.Tables["tab_Add"].Rows[i].ItemArray[0]);
                     continue;                    
                 }
 
@@ -700,9 +699,9 @@ namespace LinkCheck
                     {
                         // A batch insert keeps the time and type from the pending row instead of
                         // using the current time.
-                        myObj = ExecuteSql("insert into tab_Link (Url,Title,AddTime,Baidu,Encoding,Type) values (?,?,?,?,?,?)", sLinkUrl, sTitle, myds.Tables["tab_Add"].Rows[i].ItemArray[2], sBaidu, sEncoding, myds.Tables["tab_Add"].Rows[i].ItemArray[3].ToString());
+                        ExecuteSql("insert into tab_Link (Url,Title,AddTime,Baidu,Encoding,Type) values (?,?,?,?,?,?)", sLinkUrl, sTitle, myds.Tables["tab_Add"].Rows[i].ItemArray[2], sBaidu, sEncoding, myds.Tables["tab_Add"].Rows[i].ItemArray[3].ToString());
                         //标记Add数据库中数据为已处理
-                        myObj = ExecuteSql("update tab_add set beinsert='1' where addid=?", myds.Tables["tab_Add"].Rows[i].ItemArray[0]);
+                        ExecuteSql("update tab_add set beinsert='1' where addid=?", myds.Tables["tab_Add"].Rows[i].ItemArray[0]);
                         AddLog("入库成功！");
                     }
                     catch (Exception ex)
@@ -887,7 +886,6 @@ namespace LinkCheck
             for (int i = 0; i < aI.Count; i++)
             {
                 string sBaidu;
-                object myObj;
 
                 try
                 {
@@ -915,7 +913,7 @@ namespace LinkCheck
                     else
                     {
                         // Rows are updated by URL, because aUrl holds the URL shown in the list.
-                        myObj = ExecuteSql("update tab_Link set Baidu=? where url=?", sBaidu, aUrl[i].ToString());
+                        ExecuteSql("update tab_Link set Baidu=? where url=?", sBaidu, aUrl[i].ToString());
                     }
 
                 }
@@ -1031,17 +1029,15 @@ namespace LinkCheck
             for (int i = 0; i < aITitle.Count; i++)
             {
                 string sTitle;
-                object myObj;
 
                 try
                 {
                     LV_Result.Invoke(Set_TextTitleNew, new object[] { Convert.ToInt32(aITitle[i].ToString()), "正在检查..." });
-                    sTitle = "";
                     sTitle = GetTitle(aUrlTitle[i].ToString(), aEncoding[i].ToString());
 
                     // The database is updated before the list, so an error in either step ends up
                     // in the catch and shows the message in the row.
-                    myObj = ExecuteSql("update tab_Link set Title=? where url=?", sTitle, aUrlTitle[i].ToString());
+                    ExecuteSql("update tab_Link set Title=? where url=?", sTitle, aUrlTitle[i].ToString());
 
                     LV_Result.Invoke(Set_TextTitleNew, new object[] { Convert.ToInt32(aITitle[i].ToString()), sTitle });
                 }
@@ -1061,17 +1057,15 @@ namespace LinkCheck
             for (int i = 0; i < aITitle.Count; i++)
             {
                 string sTitle;
-                object myObj;
 
                 try
                 {
                     LV_Result.Invoke(Set_TextTitle, new object[] { Convert.ToInt32(aITitle[i].ToString()), "正在检查..."});
-                    sTitle = "";
                     sTitle = GetTitle(aUrlTitle[i].ToString(), aEncoding[i].ToString());
 
                     // Writes CurTitle only; the original Title stays as the baseline for change
                     // detection.
-                    myObj = ExecuteSql("update tab_Link set CurTitle=? where url=?", sTitle, aUrlTitle[i].ToString());
+                    ExecuteSql("update tab_Link set CurTitle=? where url=?", sTitle, aUrlTitle[i].ToString());
 
                     LV_Result.Invoke(Set_TextTitle, new object[] { Convert.ToInt32(aITitle[i].ToString()), sTitle });
                 }
@@ -1089,12 +1083,11 @@ namespace LinkCheck
             {
                 for (int i = 0; i < LV_Result.SelectedItems.Count; i++)
                 {
-                    object myObj;
                     try
                     {
                         // Column 0 of each item is the LinkID, so its text must parse as an
                         // integer.
-                        myObj = ExecuteSql("delete  from tab_Link where linkid=?", Convert.ToInt32(LV_Result.SelectedItems[i].Text));
+                        ExecuteSql("delete  from tab_Link where linkid=?", Convert.ToInt32(LV_Result.SelectedItems[i].Text));
                     }
                     catch (Exception ex)
                     {
@@ -1306,9 +1299,8 @@ namespace LinkCheck
                         xla.Cells[1, j + 1] = LV_Result.Columns[j].Text;
                     }
 
-                    string sql = "";
                     //根据查询条件查询
-                    sql = "select * from tab_Link where 1=1 " + sSearchSql;
+                    string sql = "select * from tab_Link where 1=1 " + sSearchSql;
                     OleDbDataAdapter myAda = new OleDbDataAdapter(sql, Conn);
                     foreach (object oParam in aSearchParams)
                     {
@@ -1455,8 +1447,7 @@ namespace LinkCheck
 
             if (openFileDialog1.FileName != "")
             {
-                string fileName = openFileDialog1.FileName;
-                InputDataTxt(fileName);
+                InputDataTxt(openFileDialog1.FileName);
             }
         }
 
@@ -1599,12 +1590,11 @@ namespace LinkCheck
             {
                 for (int i = 0; i < LV_Result.SelectedItems.Count; i++)
                 {
-                    object myObj;
                     try
                     {
                         // An empty encoding makes later title checks fetch with null, the same as
                         // when no charset was detected.
-                        myObj = ExecuteSql("update tab_Link set Encoding='' where linkid=?", Convert.ToInt32(LV_Result.SelectedItems[i].Text));
+                        ExecuteSql("update tab_Link set Encoding='' where linkid=?", Convert.ToInt32(LV_Result.SelectedItems[i].Text));
                         LV_Result.SelectedItems[i].SubItems[2].Text = "";
                     }
                     catch (Exception ex)
@@ -1621,13 +1611,12 @@ namespace LinkCheck
             {
                 for (int i = 0; i < LV_Result.SelectedItems.Count; i++)
                 {
-                    object myObj;
                     try
                     {
                         // The menu item's caption is stored as the encoding name and later passed
                         // to Encoding.GetEncoding, so the caption must be a name that method
                         // accepts.
-                        myObj = ExecuteSql("update tab_Link set Encoding=? where linkid=?", this.gBKToolStripMenuItem.Text, Convert.ToInt32(LV_Result.SelectedItems[i].Text));
+                        ExecuteSql("update tab_Link set Encoding=? where linkid=?", this.gBKToolStripMenuItem.Text, Convert.ToInt32(LV_Result.SelectedItems[i].Text));
                         LV_Result.SelectedItems[i].SubItems[2].Text = this.gBKToolStripMenuItem.Text;
                     }
                     catch (Exception ex)
@@ -1644,10 +1633,9 @@ namespace LinkCheck
             {
                 for (int i = 0; i < LV_Result.SelectedItems.Count; i++)
                 {
-                    object myObj;
                     try
                     {
-                        myObj = ExecuteSql("update tab_Link set Encoding=? where linkid=?", this.uTF8ToolStripMenuItem.Text, Convert.ToInt32(LV_Result.SelectedItems[i].Text));
+                        ExecuteSql("update tab_Link set Encoding=? where linkid=?", this.uTF8ToolStripMenuItem.Text, Convert.ToInt32(LV_Result.SelectedItems[i].Text));
                         LV_Result.SelectedItems[i].SubItems[2].Text = this.uTF8ToolStripMenuItem.Text;
                     }
                     catch (Exception ex)
@@ -1664,10 +1652,9 @@ namespace LinkCheck
             {
                 for (int i = 0; i < LV_Result.SelectedItems.Count; i++)
                 {
-                    object myObj;
                     try
                     {
-                        myObj = ExecuteSql("update tab_Link set Encoding=? where linkid=?", this.gB2312ToolStripMenuItem.Text, Convert.ToInt32(LV_Result.SelectedItems[i].Text));
+                        ExecuteSql("update tab_Link set Encoding=? where linkid=?", this.gB2312ToolStripMenuItem.Text, Convert.ToInt32(LV_Result.SelectedItems[i].Text));
                         LV_Result.SelectedItems[i].SubItems[2].Text = this.gB2312ToolStripMenuItem.Text;
                     }
                     catch (Exception ex)
@@ -1684,10 +1671,9 @@ namespace LinkCheck
             {
                 for (int i = 0; i < LV_Result.SelectedItems.Count; i++)
                 {
-                    object myObj;
                     try
                     {
-                        myObj = ExecuteSql("update tab_Link set Encoding=? where linkid=?", this.bIG5ToolStripMenuItem.Text, Convert.ToInt32(LV_Result.SelectedItems[i].Text));
+                        ExecuteSql("update tab_Link set Encoding=? where linkid=?", this.bIG5ToolStripMenuItem.Text, Convert.ToInt32(LV_Result.SelectedItems[i].Text));
                         LV_Result.SelectedItems[i].SubItems[2].Text = this.bIG5ToolStripMenuItem.Text;
                     }
                     catch (Exception ex)
