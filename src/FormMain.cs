@@ -380,25 +380,25 @@ namespace LinkCheck
             // identical.
             ClassWebClient myWebClient = new ClassWebClient();
             //执行检测
-            string sTitle = myWebClient.GetWebClient("http://www.baidu.com/s?wd=" + Uri.EscapeDataString(sLinkUrl), System.Text.Encoding.GetEncoding("utf-8"));
+            string sSource = myWebClient.GetWebClient("http://www.baidu.com/s?wd=" + Uri.EscapeDataString(sLinkUrl), System.Text.Encoding.GetEncoding("utf-8"));
 
             //什么都没找到则已经被搜索引擎删除或从未收录
             System.Text.RegularExpressions.Regex reg1 = new System.Text.RegularExpressions.Regex("<title>百度搜索(.+?)</title>",System.Text.RegularExpressions.RegexOptions.Compiled);
 
             // All patterns are matched against the lowercased page, so any literal in a pattern
             // has to be lowercase to match.
-            System.Text.RegularExpressions.Match m1 = reg1.Match(sTitle.ToLower());
+            System.Text.RegularExpressions.Match m1 = reg1.Match(sSource.ToLower());
             if (m1.Success == true)
             {
                 reg1 = new System.Text.RegularExpressions.Regex("<p>抱歉，没有找到与<span style=\"font-family:宋体\">“</span><em>(.+?)</em><span style=\"font-family:宋体\">”</span>相关的网页。",System.Text.RegularExpressions.RegexOptions.Compiled);
-                m1 = reg1.Match(sTitle.ToLower());
+                m1 = reg1.Match(sSource.ToLower());
                 if (m1.Success == true)
                 {
                     return "未收录";
                 }
 
                 reg1 = new System.Text.RegularExpressions.Regex("<p><strong class=f14>抱歉，没有找到该url，您可以直接访问",System.Text.RegularExpressions.RegexOptions.Compiled);
-                m1 = reg1.Match(sTitle.ToLower());
+                m1 = reg1.Match(sSource.ToLower());
                 if (m1.Success == true)
                 {
                     return "未收录";
@@ -406,13 +406,13 @@ namespace LinkCheck
 
                 //方案一，检查是否有内容相关页面
                 reg1 = new System.Text.RegularExpressions.Regex("<span class=\"nums\".+?>找到相关结果(.+?)个</span></p>",System.Text.RegularExpressions.RegexOptions.Compiled);
-                m1 = reg1.Match(sTitle.ToLower());
+                m1 = reg1.Match(sSource.ToLower());
                 if (m1.Success == true)
                 {
                     // Group 2 is the URL text shown in front of the snapshot link, and it is
                     // returned as the index result instead of "已收录".
                     reg1 = new System.Text.RegularExpressions.Regex("(</b>/|</b>) (.+?)  </span> - <a href=\".+?\"  target=\"_blank\"  class=\"m\"> 百度快照</a>",System.Text.RegularExpressions.RegexOptions.Compiled);
-                    m1 = reg1.Match(sTitle.ToLower());
+                    m1 = reg1.Match(sSource.ToLower());
                     if (m1.Success == true)
                     {
 
@@ -424,11 +424,11 @@ namespace LinkCheck
 
                 //方案二，检查是否有内容相关页面
                 reg1 = new System.Text.RegularExpressions.Regex("<span class=\"nums\".+?>百度为您找到相关结果(.+?)个</span></p>",System.Text.RegularExpressions.RegexOptions.Compiled|System.Text.RegularExpressions.RegexOptions.IgnoreCase|System.Text.RegularExpressions.RegexOptions.Multiline);
-                m1 = reg1.Match(sTitle.ToLower());
+                m1 = reg1.Match(sSource.ToLower());
                 if (m1.Success == true)
                 {
                     reg1 = new System.Text.RegularExpressions.Regex("(</b>/|</b>) (.+?)  </span> - <a href=\".+?\"  target=\"_blank\"  class=\"m\"> 百度快照</a>",System.Text.RegularExpressions.RegexOptions.Compiled);
-                    m1 = reg1.Match(sTitle.ToLower());
+                    m1 = reg1.Match(sSource.ToLower());
                     if (m1.Success == true)
                     {
                         return m1.Groups[2].Value;
